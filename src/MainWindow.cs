@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Aspose.Pdf;
 using Aspose.Pdf.Facades;
@@ -11,6 +13,27 @@ namespace EMLConverterWizard
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
+        private readonly bool c07570140428ee600f22e0a24cc8d59de = true;
+        private bool c8ddf4cdc5816c997340947cc59170a89;
+        private bool cea03ed87ca27639d9b4c8ff99e2a0586;
+        private bool ced4a247ba977c320e33a493b02b39978;
+        private Thread c7b77b4b7278ab19be8124841b3e107d8;
+        private TreeNode ca10b6d0769ccef7e2f7fb8775b4ef57d;
+        private ArrayList srcMboxFiles = new ArrayList();
+        private string strSourceDirectory = string.Empty;
+        private string c8cc0b1bab852efee3c32a5cd47da60c9 = string.Empty;
+        private string c8b3305c2a31a0dd0658535e86bf076e3 = string.Empty;
+        private string c2c9bf87d29024627e0689edf3bb4130c;
+        private string c8fd8867594b6b6f303b488d6532e75ce = string.Empty;
+
+        delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            c2c9bf87d29024627e0689edf3bb4130c = Text;
+        }
+
         public void ReadFolderStructure(int num, int iSavingType, string folderPath, string strTreePath, string strCurrentFolder)
         {
             try
@@ -65,7 +88,7 @@ namespace EMLConverterWizard
                                 num++;
 
                                 string strFileName = string.Empty;
-                                int iIndex = strTreePath.LastIndexOf('\\');
+                                int iIndex = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (iIndex != -1)
                                 {
                                     strFileName = strTreePath.Substring(iIndex + 1);
@@ -74,7 +97,7 @@ namespace EMLConverterWizard
                                         strFileName = strFileName.ToString().Substring(0, iIndex);
                                 }
                                 string strBackupFile = string.Empty;
-                                iIndex = strTreePath.LastIndexOf('\\');
+                                iIndex = strTreePath.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (iIndex != -1)
                                 {
                                     strBackupFile = strTreePath.Substring((iIndex + 1));
@@ -82,8 +105,8 @@ namespace EMLConverterWizard
                                 // The restricted-mode copy is written under the output folder with
                                 // the source name, so a PDF already there with that name is
                                 // overwritten and later deleted.
-                                string strFileSource = folderPath + "\\" + strFileName + ".pdf";
-                                string strSrcFileToWaterMarked = folderPath + "\\" + "SrcWaterMarked.pdf";
+                                string strFileSource = folderPath + Path.DirectorySeparatorChar + strFileName + ".pdf";
+                                string strSrcFileToWaterMarked = folderPath + Path.DirectorySeparatorChar + "SrcWaterMarked.pdf";
                                 if (c07570140428ee600f22e0a24cc8d59de)
                                 {
                                     try
@@ -101,7 +124,7 @@ namespace EMLConverterWizard
 
                                 }
 
-                                string strDestFileName = folderPath + "\\" + strFileName + ".xlsx";
+                                string strDestFileName = folderPath + Path.DirectorySeparatorChar + strFileName + ".xlsx";
                                 PdfFileInfo pdfMailInfo1 = new PdfFileInfo();
                                 pdfMailInfo1.BindPdf(strTreePath);
                                 Aspose.Pdf.Document pdfDocument = null;
@@ -185,7 +208,7 @@ namespace EMLConverterWizard
 
                     // iTextSharp's PdfReader is given a decrypted copy, so the stamping step never
                     // has to deal with the open password.
-                    string strTargetFileName = folderPath + "\\" + "temp.pdf";
+                    string strTargetFileName = folderPath + Path.DirectorySeparatorChar + "temp.pdf";
                     pdfDocument.Save(strTargetFileName);
                     src = strTargetFileName;
                 }
@@ -202,7 +225,7 @@ namespace EMLConverterWizard
                     {
                         PdfContentByte cb = stamper.GetUnderContent(i);
 
-                        iTextSharp.text.Font FONT = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 40);
+                        iTextSharp.text.Font FONT = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 40);
 
                         // The rotated page size is used so the centre point, Width / 2 and Height
                         // / 2, matches the page as shown; an A4 portrait page of 595 x 842 gives a
@@ -217,7 +240,7 @@ namespace EMLConverterWizard
                         gState.FillOpacity = 0.8f;
                         pdfChange.SetGState(gState);
                         //Set the color of the text
-                        pdfChange.SetColorFill(BaseColor.BLUE);
+                        pdfChange.SetColorFill(BaseColor.Blue);
 
                         ColumnText.ShowTextAligned(pdfChange, Element.ALIGN_CENTER,
                         phrase, pagesizerectangle.Width / 2, pagesizerectangle.Height / 2, 0);
@@ -230,7 +253,7 @@ namespace EMLConverterWizard
                         //Set the opacity
                         gState1.FillOpacity = 0.4f;
                         over.SetGState(gState1);
-                        over.SetColorFill(BaseColor.BLUE);
+                        over.SetColorFill(BaseColor.Blue);
                         over.BeginText();
                         over.ShowTextAligned(
                             Element.ALIGN_CENTER, "A N A L Y S I S   R E P O R T",
@@ -281,7 +304,7 @@ namespace EMLConverterWizard
                                 // "C:\", so "C:\Docs\a.pdf" gives "C:\Docs" as the source
                                 // directory; with no further backslash the three-character drive
                                 // root is used.
-                                int iIndex = srcMboxFiles[index].ToString().IndexOf('\\', 3);
+                                int iIndex = srcMboxFiles[index].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (iIndex != -1)
                                 {
                                     string str = srcMboxFiles[index].ToString().Substring(0, iIndex);
@@ -299,7 +322,7 @@ namespace EMLConverterWizard
                         {
                         }
                         string itemname = string.Empty;
-                        int num = srcMboxFiles[index].ToString().LastIndexOf('\\');
+                        int num = srcMboxFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (num != -1)
                         {
@@ -321,7 +344,7 @@ namespace EMLConverterWizard
                         }
                         string newTargetFolderPath = string.Empty;
                         string strBackupSource = string.Empty;
-                        num = strSourceDirectory.ToString().LastIndexOf('\\');
+                        num = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (num != -1)
                         {
@@ -332,7 +355,7 @@ namespace EMLConverterWizard
                             newTargetFolderPath = strBackupSource;
                             try
                             {
-                                newTargetFolderPath = ca433ef0fef87ef35483dde64ae819346.Text + "\\" + newTargetFolderPath;
+                                newTargetFolderPath = ca433ef0fef87ef35483dde64ae819346.Text + Path.DirectorySeparatorChar + newTargetFolderPath;
                                 if (!Directory.Exists(newTargetFolderPath))
                                 {
                                     var directory = Directory.CreateDirectory(newTargetFolderPath);
@@ -352,23 +375,23 @@ namespace EMLConverterWizard
                             // the path relative to it; each folder segment of that relative path
                             // is then created under the target in order.
                             string strPDFPath = srcMboxFiles[index].ToString().Substring(nLength + 1);
-                            num = strSourceDirectory.ToString().LastIndexOf('\\');
+                            num = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (num != -1)
                             {
-                                while (strPDFPath.IndexOf('\\') != -1)
+                                while (strPDFPath.IndexOf(Path.DirectorySeparatorChar) != -1)
                                 {
-                                    num = strPDFPath.IndexOf('\\');
+                                    num = strPDFPath.IndexOf(Path.DirectorySeparatorChar);
 
                                     if (num != -1)
                                     {
                                         string strTempDirName = strPDFPath.Substring(0, num);
-                                        if (!Directory.Exists(newTargetFolderPath + '\\' + strTempDirName))
+                                        if (!Directory.Exists(newTargetFolderPath + Path.DirectorySeparatorChar + strTempDirName))
                                         {
-                                            newTargetFolderPath = newTargetFolderPath + '\\' + strTempDirName;
+                                            newTargetFolderPath = newTargetFolderPath + Path.DirectorySeparatorChar + strTempDirName;
                                             var directory = Directory.CreateDirectory(newTargetFolderPath);
                                         }
                                         else
-                                            newTargetFolderPath = newTargetFolderPath + '\\' + strTempDirName;
+                                            newTargetFolderPath = newTargetFolderPath + Path.DirectorySeparatorChar + strTempDirName;
                                         strPDFPath = strPDFPath.Remove(0, num + 1);
 
                                     }
@@ -376,7 +399,7 @@ namespace EMLConverterWizard
                             }
                         }
                         string strTempPath = string.Empty;
-                        int index1 = srcMboxFiles[index].ToString().LastIndexOf('\\');
+                        int index1 = srcMboxFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (index1 != -1)
                         {
                             strTempPath = srcMboxFiles[index].ToString().Substring(0, index1);
@@ -436,7 +459,7 @@ namespace EMLConverterWizard
             string strOutSrcDirectory;
 
 
-            int iIndex = strFilePath.LastIndexOf('\\');
+            int iIndex = strFilePath.LastIndexOf(Path.DirectorySeparatorChar);
             if (iIndex != -1)
             {
                 strOutSrcDirectory = strFilePath.Substring(0, iIndex);
@@ -497,15 +520,99 @@ namespace EMLConverterWizard
 
         private void btnBack_Click(object sender, EventArgs e)
         {
+            cdb53faaa632885ab3e0bd339078f63f2.Nodes.Clear();
+            ced4a247ba977c320e33a493b02b39978 = false;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            if (c7b77b4b7278ab19be8124841b3e107d8 != null && c7b77b4b7278ab19be8124841b3e107d8.IsAlive)
+            {
+                c8ddf4cdc5816c997340947cc59170a89 = true;
+                cea03ed87ca27639d9b4c8ff99e2a0586 = true;
+            }
+            else
+                Close();
         }
 
         private void btnFinish_Click(object sender, EventArgs e)
         {
+            cdb53faaa632885ab3e0bd339078f63f2.Nodes.Clear();
+            srcMboxFiles.Clear();
+            c8ddf4cdc5816c997340947cc59170a89 = false;
+            cea03ed87ca27639d9b4c8ff99e2a0586 = false;
+            strSourceDirectory = c898c6b174e317f444fa5eb136f186369.Text.TrimEnd(Path.DirectorySeparatorChar);
+            EnableButtons(false);
+            c7b77b4b7278ab19be8124841b3e107d8 = new Thread(delegate ()
+            {
+                FillTree();
+                loadMessageInList();
+            });
+            c7b77b4b7278ab19be8124841b3e107d8.IsBackground = true;
+            c7b77b4b7278ab19be8124841b3e107d8.SetApartmentState(ApartmentState.STA);
+            c7b77b4b7278ab19be8124841b3e107d8.Start();
+        }
 
+        private void EnableButtons(bool bEnabled)
+        {
+            btnSelectSource.Enabled = btnBrowse.Enabled = btnBack.Enabled = btnFinish.Enabled = bEnabled;
+        }
+
+        /// <summary>
+        /// Takes the path of every PDF node of the tree into srcMboxFiles and sizes the progress
+        /// bar to them; called from the worker.
+        /// </summary>
+        private void UpdateControlsTask()
+        {
+            cdb53faaa632885ab3e0bd339078f63f2.Invoke((MethodInvoker)delegate
+            {
+                AddPdfNodes(cdb53faaa632885ab3e0bd339078f63f2.Nodes);
+                c16a3974a8553faccf463701ecd5101e0.Maximum = srcMboxFiles.Count;
+            });
+        }
+
+        private void AddPdfNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Tag is string strPath && File.Exists(strPath))
+                    srcMboxFiles.Add(strPath);
+                AddPdfNodes(node.Nodes);
+            }
+        }
+
+        private void ReadAttachmentProgressBarUpdate(int num)
+        {
+            c16a3974a8553faccf463701ecd5101e0.Invoke((MethodInvoker)delegate
+            {
+                c16a3974a8553faccf463701ecd5101e0.Value = num;
+                c985ec105e235e81681e021bbcc2d5fb7.Text = c8b3305c2a31a0dd0658535e86bf076e3;
+            });
+        }
+
+        private void UpdateControlsMainThreadTask()
+        {
+            Invoke((MethodInvoker)delegate { EnableButtons(true); });
+        }
+
+        /// <summary>
+        /// Shows the text that the analyzer wrote beside the first picked PDF; true when shown.
+        /// </summary>
+        private bool DisplayPDFContents()
+        {
+            string strTextFile = Path.ChangeExtension(c8fd8867594b6b6f303b488d6532e75ce, ".txt");
+            if (!File.Exists(strTextFile))
+                return false;
+            TopMostMessageBox.Show(File.ReadAllText(strTextFile), c2c9bf87d29024627e0689edf3bb4130c);
+            return true;
+        }
+
+        private bool AddWaterMarkToPDF()
+        {
+            string strFolder = ca433ef0fef87ef35483dde64ae819346.Text;
+            string strWaterMarked = strFolder + Path.DirectorySeparatorChar + "SrcWaterMarked.pdf";
+            manipulatePdf(c8fd8867594b6b6f303b488d6532e75ce, strWaterMarked, Path.GetFileName(c8fd8867594b6b6f303b488d6532e75ce), strFolder);
+            return File.Exists(strWaterMarked);
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)
@@ -514,7 +621,7 @@ namespace EMLConverterWizard
             {
                 if (File.Exists(Resources.Program_Source_Analyzer_EXE))
                 {
-                    Process extractprogram1 = Process.Start(Resources.Program_Source_Analyzer_EXE, "\"" + ca075524440f934c31cbdd8921b37b87b + "\"");
+                    Process extractprogram1 = Process.Start(Resources.Program_Source_Analyzer_EXE, "\"" + c8fd8867594b6b6f303b488d6532e75ce + "\"");
                     // The external program must finish before its results are read back, so the UI
                     // thread blocks here until it exits.
                     extractprogram1.WaitForExit();
@@ -549,7 +656,7 @@ namespace EMLConverterWizard
                     int nTotalfiles = strFile.Length;
                     if (nTotalfiles > 0)
                     {
-                        int iIndex = strFile[0].ToString().LastIndexOf('\\');
+                        int iIndex = strFile[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iIndex != -1)
                         {
                             string strRootDirectory = strFile[0].Substring(0, iIndex);
@@ -606,7 +713,7 @@ namespace EMLConverterWizard
                     if (fileName.ToLower().EndsWith(".pdf"))
                     {
                         string strNode = string.Empty;
-                        int j = fileName.ToString().LastIndexOf('\\');
+                        int j = fileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             strNode = fileName.ToString().Substring(j + 1);
@@ -627,7 +734,7 @@ namespace EMLConverterWizard
                         break;
                     fileName = folderList[i1];
                     string title1 = string.Empty;
-                    int j = fileName.ToString().LastIndexOf('\\');
+                    int j = fileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (j != -1)
                     {
                         title1 = fileName.ToString().Substring(j + 1);
@@ -656,7 +763,7 @@ namespace EMLConverterWizard
                                 string itemname2 = title1;
                                 cdb53faaa632885ab3e0bd339078f63f2.Invoke(new Add(Add1), node, itemname2, 2, 2);
                                 childNode = ca10b6d0769ccef7e2f7fb8775b4ef57d;
-                                childNode.Tag = fileName + "\\";
+                                childNode.Tag = fileName + Path.DirectorySeparatorChar;
                                 RegisterFolder(fileName, childNode);
                             }
                         }
@@ -701,7 +808,7 @@ namespace EMLConverterWizard
                     {
 
                         string strRootDirectory = string.Empty;
-                        int j = strFile[0].ToString().LastIndexOf('\\');
+                        int j = strFile[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             // strRootDirectory keeps the trailing backslash while
@@ -727,7 +834,7 @@ namespace EMLConverterWizard
                                 strFileName = strFile[i];
 
                                 string itemname = string.Empty;
-                                int x = strFileName.ToString().LastIndexOf('\\');
+                                int x = strFileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (x != -1)
                                 {
                                     itemname = strFileName.ToString().Substring(x + 1);
