@@ -18,6 +18,7 @@ namespace EMLConverterWizard
         private bool cea03ed87ca27639d9b4c8ff99e2a0586;
         private bool ced4a247ba977c320e33a493b02b39978;
         private Thread c7b77b4b7278ab19be8124841b3e107d8;
+        private readonly ManualResetEvent evtResumeWorker = new ManualResetEvent(true);
         private TreeNode ca10b6d0769ccef7e2f7fb8775b4ef57d;
         private ArrayList srcMboxFiles = new ArrayList();
         private string strSourceDirectory = string.Empty;
@@ -44,11 +45,9 @@ namespace EMLConverterWizard
 
                     string strTreePath1 = strTreePath.ToString();
                     FileAttributes attr = File.GetAttributes(strTreePath1);
-                    // The directory test depends on the text form of the attributes: a plain
-                    // directory reports exactly FileAttributes.Directory, so bIsDirectory ends up
-                    // false for it and true for an ordinary file; the name reads opposite to what
-                    // it holds.
-                    bool bIsDirectory = (attr.ToString().IndexOf("System,", 0) == -1 && attr != FileAttributes.Directory);
+                    // bIsDirectory is false for a directory, whatever other attributes it has, and
+                    // true for an ordinary file; the name reads opposite to what it holds.
+                    bool bIsDirectory = (attr & FileAttributes.Directory) != FileAttributes.Directory;
                     string[] fileList;
 
                     if (!bIsDirectory)
@@ -69,6 +68,7 @@ namespace EMLConverterWizard
                     {
                         try
                         {
+                            evtResumeWorker.WaitOne();
                             strTreePath = fileList[i];
                             if (strTreePath.ToLower().EndsWith(".pdf"))
                             {
@@ -151,6 +151,8 @@ namespace EMLConverterWizard
                                 // so two sources with the same base name in one target folder
                                 // overwrite each other.
                                 pdfDocument.Save(strDestFileName, Overlapping);
+                                pdfDocument.Dispose();
+                                pdfMailInfo1.Close();
 
                                 try
                                 {
@@ -170,8 +172,9 @@ namespace EMLConverterWizard
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            TopMostMessageBox.Show(Resources.Message_File_Not_Converted + fileList[i] + "\n" + ex.Message, c2c9bf87d29024627e0689edf3bb4130c);
                         }
                     }
                 }
@@ -210,6 +213,7 @@ namespace EMLConverterWizard
                     // has to deal with the open password.
                     string strTargetFileName = folderPath + Path.DirectorySeparatorChar + "temp.pdf";
                     pdfDocument.Save(strTargetFileName);
+                    pdfDocument.Dispose();
                     src = strTargetFileName;
                 }
 
@@ -271,6 +275,7 @@ namespace EMLConverterWizard
                 {
                     File.Delete(src);
                 }
+                pdfMailInfo1.Close();
             }
             catch
             {
@@ -475,19 +480,20 @@ namespace EMLConverterWizard
             {
                 try
                 {
-                    // While the worker thread is alive the close is refused; the thread is held
-                    // during the message so it makes no progress while the user reads it.
+                    // While the worker thread is alive the close is refused; the thread is held at
+                    // its next file during the message, so it makes no progress while the user
+                    // reads it and holds no lock that the message needs.
                     if (c7b77b4b7278ab19be8124841b3e107d8 != null)
                     {
                         if (c7b77b4b7278ab19be8124841b3e107d8.IsAlive)
                         {
                             if (c7b77b4b7278ab19be8124841b3e107d8 != null)
-                                c7b77b4b7278ab19be8124841b3e107d8.Suspend();
+                                evtResumeWorker.Reset();
                             String cap1_1 = Resources.Message_Background_Thread_Alive;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
                             MessageBox.Show(cap1_1, c2c9bf87d29024627e0689edf3bb4130c, buttons, MessageBoxIcon.Exclamation);
                             if (c7b77b4b7278ab19be8124841b3e107d8 != null)
-                                c7b77b4b7278ab19be8124841b3e107d8.Resume();
+                                evtResumeWorker.Set();
                             e.Cancel = true;
                             return;
                         }

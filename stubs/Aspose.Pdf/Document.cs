@@ -10,7 +10,7 @@ using UglyToad.PdfPig.Writer;
 
 namespace Aspose.Pdf
 {
-    public class Document
+    public class Document : System.IDisposable
     {
         private readonly PdfDocument document;
 
@@ -21,6 +21,11 @@ namespace Aspose.Pdf
         public Document(string path, string password)
         {
             document = PdfDocument.Open(File.ReadAllBytes(path), new ParsingOptions { Password = password ?? string.Empty });
+        }
+
+        public void Dispose()
+        {
+            document.Dispose();
         }
 
         // PdfPig hands out the pages of an opened document already decrypted, and Save writes
@@ -81,6 +86,11 @@ namespace Aspose.Pdf.Facades
             {
                 HasOpenPassword = true;
             }
+        }
+
+        // BindPdf reads the file whole and holds nothing open, so there is nothing to release.
+        public void Close()
+        {
         }
     }
 }

@@ -38,12 +38,17 @@ public class ConversionTests
         {
             foreach (string name in new[] { "a", "b", "c" })
                 wizard.MakePdf("in/" + name + ".pdf", null, "Page of " + name);
+            wizard.MakePdf("in/.hidden/d.pdf", null, "Page of d");
             string output = wizard.InFolder("out");
             Directory.CreateDirectory(output);
 
             wizard.Window.ReadFolderStructure(5, 6, output, wizard.InFolder("in"), "");
 
             Assert.Equal(2, Directory.GetFiles(output, "*.xlsx").Length);
+
+            // A folder with more attributes than Directory alone is still read as a folder.
+            wizard.Window.ReadFolderStructure(0, 6, output, wizard.InFolder("in", ".hidden"), "");
+            Assert.True(File.Exists(Path.Combine(output, "d.xlsx")));
         }
     }
 
@@ -59,6 +64,7 @@ public class ConversionTests
             wizard.Password = "wrong";
             wizard.Window.ReadFolderStructure(0, 6, output, pdf, "");
             Assert.False(File.Exists(Path.Combine(output, "secret.xlsx")));
+            Assert.StartsWith("This file could not be converted: " + pdf, wizard.Messages.Single());
 
             wizard.Password = "opensesame";
             wizard.Window.ReadFolderStructure(0, 6, output, pdf, "");
