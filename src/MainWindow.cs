@@ -20,7 +20,7 @@ namespace EMLConverterWizard
         private Thread c7b77b4b7278ab19be8124841b3e107d8;
         private readonly ManualResetEvent evtResumeWorker = new ManualResetEvent(true);
         private TreeNode ca10b6d0769ccef7e2f7fb8775b4ef57d;
-        private ArrayList srcMboxFiles = new ArrayList();
+        private ArrayList srcPdfFiles = new ArrayList();
         private string strSourceDirectory = string.Empty;
         private string c8cc0b1bab852efee3c32a5cd47da60c9 = string.Empty;
         private string c8b3305c2a31a0dd0658535e86bf076e3 = string.Empty;
@@ -45,12 +45,10 @@ namespace EMLConverterWizard
 
                     string strTreePath1 = strTreePath.ToString();
                     FileAttributes attr = File.GetAttributes(strTreePath1);
-                    // bIsDirectory is false for a directory, whatever other attributes it has, and
-                    // true for an ordinary file; the name reads opposite to what it holds.
-                    bool bIsDirectory = (attr & FileAttributes.Directory) != FileAttributes.Directory;
+                    bool bIsFile = (attr & FileAttributes.Directory) != FileAttributes.Directory;
                     string[] fileList;
 
-                    if (!bIsDirectory)
+                    if (!bIsFile)
                     {
                         // The "*.pdf*" pattern can also match names that only contain ".pdf", so
                         // each entry is filtered again by its ending before it is processed.
@@ -84,7 +82,7 @@ namespace EMLConverterWizard
                                         break;
                                 }
 
-                                ReadAttachmentProgressBarUpdate(num);
+                                UpdateProgress(num);
                                 num++;
 
                                 string strFileName = string.Empty;
@@ -125,13 +123,13 @@ namespace EMLConverterWizard
                                 }
 
                                 string strDestFileName = folderPath + Path.DirectorySeparatorChar + strFileName + ".xlsx";
-                                PdfFileInfo pdfMailInfo1 = new PdfFileInfo();
-                                pdfMailInfo1.BindPdf(strTreePath);
+                                PdfFileInfo pdfFileInfo = new PdfFileInfo();
+                                pdfFileInfo.BindPdf(strTreePath);
                                 Aspose.Pdf.Document pdfDocument = null;
                                 // A second password prompt happens here for protected files; in
                                 // restricted mode the stamped copy comes from a decrypted temp
                                 // file, so normally only unrestricted runs reach this dialog.
-                                if (pdfMailInfo1.HasOpenPassword)
+                                if (pdfFileInfo.HasOpenPassword)
                                 {
                                     textPdfPasswordCaption objTextPasswordDialogbox = new textPdfPasswordCaption();
                                     objTextPasswordDialogbox.strFileName = strBackupFile;
@@ -146,13 +144,12 @@ namespace EMLConverterWizard
                                     pdfDocument = new Aspose.Pdf.Document(strTreePath);
                                 }
 
-                                ExcelSaveOptions Overlapping = new ExcelSaveOptions();
                                 // The workbook keeps the source file name with an .xlsx extension,
                                 // so two sources with the same base name in one target folder
                                 // overwrite each other.
-                                pdfDocument.Save(strDestFileName, Overlapping);
+                                pdfDocument.Save(strDestFileName, new ExcelSaveOptions());
                                 pdfDocument.Dispose();
-                                pdfMailInfo1.Close();
+                                pdfFileInfo.Close();
 
                                 try
                                 {
@@ -195,10 +192,10 @@ namespace EMLConverterWizard
         {
             try
             {
-                PdfFileInfo pdfMailInfo1 = new PdfFileInfo();
-                pdfMailInfo1.BindPdf(src);
+                PdfFileInfo pdfFileInfo = new PdfFileInfo();
+                pdfFileInfo.BindPdf(src);
                 Aspose.Pdf.Document pdfDocument = null;
-                if (pdfMailInfo1.HasOpenPassword)
+                if (pdfFileInfo.HasOpenPassword)
                 {
                     textPdfPasswordCaption objTextPasswordDialogbox = new textPdfPasswordCaption();
                     objTextPasswordDialogbox.strFileName = strFileName;
@@ -250,19 +247,19 @@ namespace EMLConverterWizard
                         phrase, pagesizerectangle.Width / 2, pagesizerectangle.Height / 2, 0);
                         pdfChange.RestoreState();
 
-                        PdfContentByte over = stamper.GetUnderContent(i);
-                        over.SetFontAndSize(BaseFont.CreateFont(
+                        PdfContentByte under = stamper.GetUnderContent(i);
+                        under.SetFontAndSize(BaseFont.CreateFont(
                             "Helvetica", BaseFont.WINANSI, BaseFont.NOT_EMBEDDED), 40);
                         PdfGState gState1 = new PdfGState();
                         //Set the opacity
                         gState1.FillOpacity = 0.4f;
-                        over.SetGState(gState1);
-                        over.SetColorFill(BaseColor.Blue);
-                        over.BeginText();
-                        over.ShowTextAligned(
+                        under.SetGState(gState1);
+                        under.SetColorFill(BaseColor.Blue);
+                        under.BeginText();
+                        under.ShowTextAligned(
                             Element.ALIGN_CENTER, "A N A L Y S I S   R E P O R T",
                             pagesizerectangle.Width / 2, pagesizerectangle.Height / 2, 45);
-                        over.EndText();
+                        under.EndText();
 
                     }
                     stamper.Close();
@@ -271,11 +268,11 @@ namespace EMLConverterWizard
 
                 // Only the temp.pdf written above is deleted here; for an unprotected file src is
                 // still the caller's copy, which is left for the caller to remove.
-                if (pdfMailInfo1.HasOpenPassword)
+                if (pdfFileInfo.HasOpenPassword)
                 {
                     File.Delete(src);
                 }
-                pdfMailInfo1.Close();
+                pdfFileInfo.Close();
             }
             catch
             {
@@ -283,11 +280,11 @@ namespace EMLConverterWizard
         }
 
         /// <summary>
-        /// Converts every selected path in srcMboxFiles and rebuilds the source folder layout under
+        /// Converts every selected path in srcPdfFiles and rebuilds the source folder layout under
         /// the output folder, then reports completion or abort and opens the output folder in
         /// Explorer.
         /// </summary>
-        private void loadMessageInList()
+        private void ConvertSelectedFiles()
         {
             try
             {
@@ -295,7 +292,7 @@ namespace EMLConverterWizard
                 string strTempDir = string.Empty;
                 int TempCount = 0;
 
-                for (int index = 0; index < srcMboxFiles.Count; index++)
+                for (int index = 0; index < srcPdfFiles.Count; index++)
                 {
                     try
                     {
@@ -309,16 +306,16 @@ namespace EMLConverterWizard
                                 // "C:\", so "C:\Docs\a.pdf" gives "C:\Docs" as the source
                                 // directory; with no further backslash the three-character drive
                                 // root is used.
-                                int iIndex = srcMboxFiles[index].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
+                                int iIndex = srcPdfFiles[index].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (iIndex != -1)
                                 {
-                                    string str = srcMboxFiles[index].ToString().Substring(0, iIndex);
+                                    string str = srcPdfFiles[index].ToString().Substring(0, iIndex);
                                     strSourceDirectory = str;
                                     nLength = strSourceDirectory.Length;
                                 }
                                 else
                                 {
-                                    strSourceDirectory = srcMboxFiles[index].ToString().Substring(0, 3);
+                                    strSourceDirectory = srcPdfFiles[index].ToString().Substring(0, 3);
                                     nLength = strSourceDirectory.Length;
                                 }
                             }
@@ -327,12 +324,12 @@ namespace EMLConverterWizard
                         {
                         }
                         string itemname = string.Empty;
-                        int num = srcMboxFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int num = srcPdfFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (num != -1)
                         {
-                            itemname = srcMboxFiles[index].ToString().Substring(num + 1);
-                            c8b3305c2a31a0dd0658535e86bf076e3 = srcMboxFiles[index].ToString().Substring(0, num);
+                            itemname = srcPdfFiles[index].ToString().Substring(num + 1);
+                            c8b3305c2a31a0dd0658535e86bf076e3 = srcPdfFiles[index].ToString().Substring(0, num);
                             string strTemp2 = c8b3305c2a31a0dd0658535e86bf076e3;
                             if (strTemp2.Length > 40)
                             {
@@ -374,12 +371,12 @@ namespace EMLConverterWizard
                         {
                             newTargetFolderPath = ca433ef0fef87ef35483dde64ae819346.Text;
                         }
-                        if (strSourceDirectory != srcMboxFiles[index].ToString())
+                        if (strSourceDirectory != srcPdfFiles[index].ToString())
                         {
                             // nLength + 1 skips the source directory and its separator, leaving
                             // the path relative to it; each folder segment of that relative path
                             // is then created under the target in order.
-                            string strPDFPath = srcMboxFiles[index].ToString().Substring(nLength + 1);
+                            string strPDFPath = srcPdfFiles[index].ToString().Substring(nLength + 1);
                             num = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (num != -1)
                             {
@@ -404,10 +401,10 @@ namespace EMLConverterWizard
                             }
                         }
                         string strTempPath = string.Empty;
-                        int index1 = srcMboxFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int index1 = srcPdfFiles[index].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (index1 != -1)
                         {
-                            strTempPath = srcMboxFiles[index].ToString().Substring(0, index1);
+                            strTempPath = srcPdfFiles[index].ToString().Substring(0, index1);
                             // TempCount counts consecutive items sharing one parent folder and
                             // restarts at 1 when the folder changes; it is the starting number
                             // handed to ReadFolderStructure.
@@ -419,7 +416,7 @@ namespace EMLConverterWizard
                             strTempDir = strTempPath;
                         }
                         else TempCount = index;
-                        ReadFolderStructure(TempCount, 6, newTargetFolderPath, srcMboxFiles[index].ToString(), "");
+                        ReadFolderStructure(TempCount, 6, newTargetFolderPath, srcPdfFiles[index].ToString(), "");
                     }
                     catch
                     {
@@ -544,7 +541,7 @@ namespace EMLConverterWizard
         private void btnFinish_Click(object sender, EventArgs e)
         {
             cdb53faaa632885ab3e0bd339078f63f2.Nodes.Clear();
-            srcMboxFiles.Clear();
+            srcPdfFiles.Clear();
             c8ddf4cdc5816c997340947cc59170a89 = false;
             cea03ed87ca27639d9b4c8ff99e2a0586 = false;
             strSourceDirectory = c898c6b174e317f444fa5eb136f186369.Text.TrimEnd(Path.DirectorySeparatorChar);
@@ -552,7 +549,7 @@ namespace EMLConverterWizard
             c7b77b4b7278ab19be8124841b3e107d8 = new Thread(delegate ()
             {
                 FillTree();
-                loadMessageInList();
+                ConvertSelectedFiles();
             });
             c7b77b4b7278ab19be8124841b3e107d8.IsBackground = true;
             c7b77b4b7278ab19be8124841b3e107d8.SetApartmentState(ApartmentState.STA);
@@ -565,7 +562,7 @@ namespace EMLConverterWizard
         }
 
         /// <summary>
-        /// Takes the path of every PDF node of the tree into srcMboxFiles and sizes the progress
+        /// Takes the path of every PDF node of the tree into srcPdfFiles and sizes the progress
         /// bar to them; called from the worker.
         /// </summary>
         private void UpdateControlsTask()
@@ -573,7 +570,7 @@ namespace EMLConverterWizard
             cdb53faaa632885ab3e0bd339078f63f2.Invoke((MethodInvoker)delegate
             {
                 AddPdfNodes(cdb53faaa632885ab3e0bd339078f63f2.Nodes);
-                c16a3974a8553faccf463701ecd5101e0.Maximum = srcMboxFiles.Count;
+                c16a3974a8553faccf463701ecd5101e0.Maximum = srcPdfFiles.Count;
             });
         }
 
@@ -582,12 +579,12 @@ namespace EMLConverterWizard
             foreach (TreeNode node in nodes)
             {
                 if (node.Tag is string strPath && File.Exists(strPath))
-                    srcMboxFiles.Add(strPath);
+                    srcPdfFiles.Add(strPath);
                 AddPdfNodes(node.Nodes);
             }
         }
 
-        private void ReadAttachmentProgressBarUpdate(int num)
+        private void UpdateProgress(int num)
         {
             c16a3974a8553faccf463701ecd5101e0.Invoke((MethodInvoker)delegate
             {
@@ -850,8 +847,8 @@ namespace EMLConverterWizard
                                 {
                                     // A name ending in ".msg;" has that suffix stripped for
                                     // display; the node's Tag still holds the full path.
-                                    string strEmlFile = itemname.Substring(itemname.Length - 5, 5);
-                                    if (strEmlFile == ".msg;")
+                                    string strSuffix = itemname.Substring(itemname.Length - 5, 5);
+                                    if (strSuffix == ".msg;")
                                         itemname = itemname.Replace(".msg;", "");
                                 }
                                 strNodeText = itemname;
