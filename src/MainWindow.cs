@@ -43,8 +43,7 @@ namespace EMLConverterWizard
                 try
                 {
 
-                    string strTreePath1 = strTreePath.ToString();
-                    FileAttributes attr = File.GetAttributes(strTreePath1);
+                    FileAttributes attr = File.GetAttributes(strTreePath);
                     bool bIsFile = (attr & FileAttributes.Directory) != FileAttributes.Directory;
                     string[] fileList;
 
@@ -52,7 +51,7 @@ namespace EMLConverterWizard
                     {
                         // The "*.pdf*" pattern can also match names that only contain ".pdf", so
                         // each entry is filtered again by its ending before it is processed.
-                        fileList = Directory.GetFiles(strTreePath1, "*.pdf*", SearchOption.TopDirectoryOnly);
+                        fileList = Directory.GetFiles(strTreePath, "*.pdf*", SearchOption.TopDirectoryOnly);
                         // When a whole folder is read, the count passed in by the caller is
                         // dropped and numbering restarts at zero for this folder.
                         num = 0;
@@ -224,8 +223,6 @@ namespace EMLConverterWizard
                     int iStartPos = 1;
                     for (int i = iStartPos; i <= iPagesNo; i++)
                     {
-                        PdfContentByte cb = stamper.GetUnderContent(i);
-
                         iTextSharp.text.Font FONT = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 40);
 
                         // The rotated page size is used so the centre point, Width / 2 and Height
@@ -234,7 +231,6 @@ namespace EMLConverterWizard
                         iTextSharp.text.Rectangle pagesizerectangle = reader.GetPageSizeWithRotation(i);
                         Phrase phrase = new Phrase("A N A L Y S I S   R E P O R T", FONT);
                         PdfContentByte pdfChange = stamper.GetOverContent(i);
-                        phrase = new Phrase("A N A L Y S I S   R E P O R T", FONT);
                         pdfChange.SaveState();
                         PdfGState gState = new PdfGState();
                         //Set the opacity
@@ -346,7 +342,7 @@ namespace EMLConverterWizard
                         }
                         string newTargetFolderPath = string.Empty;
                         string strBackupSource = string.Empty;
-                        num = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        num = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
 
                         if (num != -1)
                         {
@@ -377,7 +373,7 @@ namespace EMLConverterWizard
                             // the path relative to it; each folder segment of that relative path
                             // is then created under the target in order.
                             string strPDFPath = srcPdfFiles[index].ToString().Substring(nLength + 1);
-                            num = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            num = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (num != -1)
                             {
                                 while (strPDFPath.IndexOf(Path.DirectorySeparatorChar) != -1)
@@ -659,7 +655,7 @@ namespace EMLConverterWizard
                     int nTotalfiles = strFile.Length;
                     if (nTotalfiles > 0)
                     {
-                        int iIndex = strFile[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iIndex = strFile[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (iIndex != -1)
                         {
                             string strRootDirectory = strFile[0].Substring(0, iIndex);
@@ -716,7 +712,7 @@ namespace EMLConverterWizard
                     if (fileName.ToLower().EndsWith(".pdf"))
                     {
                         string strNode = string.Empty;
-                        int j = fileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int j = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             strNode = fileName.ToString().Substring(j + 1);
@@ -737,7 +733,7 @@ namespace EMLConverterWizard
                         break;
                     fileName = folderList[i1];
                     string title1 = string.Empty;
-                    int j = fileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    int j = fileName.LastIndexOf(Path.DirectorySeparatorChar);
                     if (j != -1)
                     {
                         title1 = fileName.ToString().Substring(j + 1);
@@ -794,7 +790,6 @@ namespace EMLConverterWizard
                 {
                     this.cdb53faaa632885ab3e0bd339078f63f2.Invoke(new Add(Add1), null, System.Environment.MachineName, 0, 0);
                     parentNode = ca10b6d0769ccef7e2f7fb8775b4ef57d;
-                    strNodeText = string.Empty;
                     strNodeText = strSourceDirectory;
                     this.cdb53faaa632885ab3e0bd339078f63f2.Invoke(new Add(Add1), parentNode, strNodeText, 2, 2);
                     parentNode = ca10b6d0769ccef7e2f7fb8775b4ef57d;
@@ -811,7 +806,7 @@ namespace EMLConverterWizard
                     {
 
                         string strRootDirectory = string.Empty;
-                        int j = strFile[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int j = strFile[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             // strRootDirectory keeps the trailing backslash while
@@ -837,7 +832,7 @@ namespace EMLConverterWizard
                                 strFileName = strFile[i];
 
                                 string itemname = string.Empty;
-                                int x = strFileName.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int x = strFileName.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (x != -1)
                                 {
                                     itemname = strFileName.ToString().Substring(x + 1);
